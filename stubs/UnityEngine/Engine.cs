@@ -190,10 +190,12 @@ namespace UnityEngine
 			Engine.Log ("open URL " + url);
 		}
 
+		/// <summary>Reported, not acted on, but PlayerPrefs are written out as the engine does at quit.</summary>
 		public static void Quit ()
 		{
 			Engine.Log ("quit");
 			Engine.Quit = true;
+			PlayerPrefs.Save ();
 		}
 	}
 

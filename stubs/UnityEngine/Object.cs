@@ -189,7 +189,16 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		public bool enabled = true;
+		bool on = true;
+
+		public bool enabled {
+			get { return on; }
+			set {
+				if (on != value)
+					Engine.Log (gameObject.name + "'s " + GetType ().Name + (value ? " enabled" : " disabled"));
+				on = value;
+			}
+		}
 
 		public bool isActiveAndEnabled { get { return enabled && Alive () && gameObject.activeInHierarchy; } }
 	}
