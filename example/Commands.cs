@@ -21,7 +21,7 @@ public static class Commands
 				Engine.Tap (Number (w [1]), Number (w [2]));
 				break;
 			case "key":
-				Engine.Key (Enum.Parse<KeyCode> (w [1]));
+				Engine.Key (Enum.Parse<KeyCode> (w [1], true));
 				break;
 			case "wait":
 				for (int i = (int)Math.Round (Number (w [1]) / 0.02f); i > 0 && !Engine.Quit; i--)
@@ -42,7 +42,7 @@ public static class Commands
 				throw new FormatException (Help);
 			}
 		} catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException) {
-			Console.WriteLine (e.Message);
+			Console.WriteLine (e is IndexOutOfRangeException ? Help : e.Message);
 			return;
 		}
 		// One frame more, so that what the command caused shows, as the player would see it.
