@@ -18,7 +18,6 @@ namespace UnityEngine
 		public static readonly List<string> Events = new List<string> ();
 		/// <summary>What the last frame's OnGUI calls drew, in order.</summary>
 		public static readonly List<GUIElement> Drawn = new List<GUIElement> ();
-		public static int Loads;
 		public static bool Quit;
 		internal static readonly List<GameObject> objects = new List<GameObject> ();
 		internal static readonly List<(MonoBehaviour behaviour, string method, float at)> invokes = new List<(MonoBehaviour, string, float)> ();
@@ -53,7 +52,6 @@ namespace UnityEngine
 			Drawn.Clear ();
 			Physics.touching.Clear ();
 			Application.loadedLevel = level;
-			Loads++;
 			Log ("scene " + level + " loaded");
 			building = true;
 			if (Scenes.TryGetValue (level, out Action build))
@@ -79,12 +77,12 @@ namespace UnityEngine
 			Time.deltaTime = 0.02f * Time.timeScale;
 			clock += 0.02 * Time.timeScale;
 			Time.time = (float)clock;
-			foreach (MonoBehaviour b in Live ())
+			foreach (MonoBehaviour b in Active<MonoBehaviour> ())
 				if (!b.started && b.isActiveAndEnabled) {
 					b.started = true;
 					b.Call ("Start");
 				}
-			foreach (MonoBehaviour b in Live ())
+			foreach (MonoBehaviour b in Active<MonoBehaviour> ())
 				if (b.started && b.isActiveAndEnabled)
 					b.Call ("Update");
 			var dueInvokes = invokes.Where (i => Time.time >= i.at).ToList ();
@@ -101,7 +99,7 @@ namespace UnityEngine
 			Physics.Step ();
 			Drawn.Clear ();
 			GUI.used = false;
-			foreach (MonoBehaviour b in Live ())
+			foreach (MonoBehaviour b in Active<MonoBehaviour> ())
 				if (b.started && b.isActiveAndEnabled)
 					b.Call ("OnGUI");
 			foreach (var d in destroys.Where (d => Time.time >= d.at).ToList ()) {
@@ -116,9 +114,10 @@ namespace UnityEngine
 			}
 		}
 
-		static List<MonoBehaviour> Live ()
+		/// <summary>The components of this type on active objects, in the order the objects were made.</summary>
+		internal static List<T> Active<T> () where T : Component
 		{
-			return objects.Where (g => g.activeInHierarchy).SelectMany (g => g.components.OfType<MonoBehaviour> ()).ToList ();
+			return objects.Where (g => g.activeInHierarchy).SelectMany (g => g.components.OfType<T> ()).ToList ();
 		}
 
 		internal static void Resume (MonoBehaviour behaviour, IEnumerator routine)

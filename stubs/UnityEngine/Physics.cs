@@ -45,18 +45,13 @@ namespace UnityEngine
 	{
 		internal static HashSet<(BoxCollider, BoxCollider)> touching = new HashSet<(BoxCollider, BoxCollider)> ();
 
-		static List<T> Active<T> () where T : Component
-		{
-			return Engine.objects.Where (g => g.activeInHierarchy).SelectMany (g => g.components.OfType<T> ()).ToList ();
-		}
-
 		/// <summary>The nearest solid box that the ray enters, from outside it.</summary>
 		public static bool Raycast (Vector3 origin, Vector3 direction, out RaycastHit hitInfo)
 		{
 			hitInfo = new RaycastHit ();
 			Vector3 d = direction.normalized;
 			float best = float.PositiveInfinity;
-			foreach (BoxCollider box in Active<BoxCollider> ().Where (b => !b.isTrigger)) {
+			foreach (BoxCollider box in Engine.Active<BoxCollider> ().Where (b => !b.isTrigger)) {
 				float near = float.NegativeInfinity, far = float.PositiveInfinity;
 				Vector3 normal = new Vector3 ();
 				for (int k = 0; k < 3; k++) {
@@ -84,10 +79,10 @@ namespace UnityEngine
 		/// <summary>Moves the bodies, then sends trigger enter and exit for boxes that began or ended overlapping.</summary>
 		internal static void Step ()
 		{
-			foreach (Rigidbody body in Active<Rigidbody> ())
+			foreach (Rigidbody body in Engine.Active<Rigidbody> ())
 				if (body.constraints != RigidbodyConstraints.FreezeAll)
 					body.transform.position += body.velocity * Time.deltaTime;
-			List<BoxCollider> boxes = Active<BoxCollider> ();
+			List<BoxCollider> boxes = Engine.Active<BoxCollider> ();
 			var now = new HashSet<(BoxCollider, BoxCollider)> ();
 			for (int i = 0; i < boxes.Count; i++)
 				for (int j = i + 1; j < boxes.Count; j++)
@@ -110,10 +105,9 @@ namespace UnityEngine
 
 		static void Send ((BoxCollider a, BoxCollider b) pair, string message)
 		{
-			foreach (MonoBehaviour m in pair.a.gameObject.components.OfType<MonoBehaviour> ().Where (m => m.isActiveAndEnabled))
-				m.Call (message, pair.b);
-			foreach (MonoBehaviour m in pair.b.gameObject.components.OfType<MonoBehaviour> ().Where (m => m.isActiveAndEnabled))
-				m.Call (message, pair.a);
+			foreach (var (to, other) in new [] { pair, (pair.b, pair.a) })
+				foreach (MonoBehaviour m in to.gameObject.components.OfType<MonoBehaviour> ().Where (m => m.isActiveAndEnabled))
+					m.Call (message, other);
 		}
 	}
 }
