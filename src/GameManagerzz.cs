@@ -162,7 +162,8 @@ public class GameManagerzz : MonoBehaviour
 				GUI.DrawTexture(new Rect(Screen.width*(0.06f+0.00599f*z),Screen.height*(0.0525f),Screen.width*0.3f/50,Screen.height*0.0312f),LowHealthBar);//20.40
 			}
 		}
-		if(!isPause)
+		// No pause once health is gone: the pause panel below is not drawn then.
+		if(!isPause && playerHealth>0)
 		{
 			// Escape, which is the Android back key, pauses as well.
 			if(GUI.Button(new Rect(Screen.width*(0.88f),Screen.height*(0.02f),Screen.width*(0.08f),Screen.height*(0.1f)),"",guiSkin.customStyles[6])||Input.GetKeyDown(KeyCode.Escape))

@@ -90,6 +90,8 @@ public class MissionTests : Play
 		Assert.True (GameManagerzz.playerHealth <= 0);
 		Assert.True (Shows ("Mission Failed"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("GameOverAd"));
+		Do ("key Escape");
+		Assert.True (Shows ("Mission Failed"));
 		Tap ("Menu");
 		Assert.Equal (0, Application.loadedLevel);
 	}
