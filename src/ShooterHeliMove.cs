@@ -79,7 +79,8 @@ public class ShooterHeliMove : MonoBehaviour
 		
 				// Exact Vector3 equality works here because MoveTowards puts the object exactly on
 				// the target when it arrives.
-				if (transform.position == Target [0].position) {
+				// Only on arrival: right after Right the helicopter still stands on Target[0].
+				if (counter == 1 && transform.position == Target [0].position) {
 					Attack_bool = true;
 				}
 			}
@@ -138,9 +139,9 @@ public class ShooterHeliMove : MonoBehaviour
 
 		
 			
-				// Invoke is queued again on every frame of the attack, so Right runs many times in
-				// a row. After the first call the next phase has begun.
-				Invoke ("Right",5.5f);
+				// Queued once per attack, 5.5 s after arriving.
+				if (!IsInvoking ("Right"))
+					Invoke ("Right",5.5f);
 
 			}
 
@@ -163,7 +164,8 @@ public class ShooterHeliMove : MonoBehaviour
 				_me.eulerAngles = new Vector3 (0, _me.eulerAngles.y, 0);
 		
 		
-				Invoke ("Leftt",5.5f);
+				if (!IsInvoking ("Leftt"))
+					Invoke ("Leftt",5.5f);
 			}
 
 

@@ -233,6 +233,11 @@ namespace UnityEngine
 			Engine.invokes.Add ((this, methodName, Time.time + time));
 		}
 
+		public bool IsInvoking (string methodName)
+		{
+			return Engine.invokes.Exists (i => i.behaviour == this && i.method == methodName);
+		}
+
 		/// <summary>Runs the routine to its first yield at once; the frame loop resumes it.</summary>
 		public void StartCoroutine (IEnumerator routine)
 		{
