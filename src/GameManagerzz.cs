@@ -148,7 +148,7 @@ public class GameManagerzz : MonoBehaviour
 		{
 			// Health from 200 to 1000 uses the full texture. Anything outside that range uses the
 			// low texture.
-			if(playerHealth<=1000 && playerHealth>=200)
+			if(playerHealth<=playerHealthTotal && playerHealth>=200)
 			{
 				// Draws one segment per 20.40816 health plus one. At 1000 that is z = 0..49, or 50
 				// segments each 0.6% of the width, spanning about 30% of the screen. At health 0
@@ -314,8 +314,7 @@ public class GameManagerzz : MonoBehaviour
 	
 	IEnumerator Load()
 	{
-		AndroidActivityIndicatorStyle indicator = AndroidActivityIndicatorStyle.InversedLarge;
-		Handheld.SetActivityIndicatorStyle(indicator);
+		Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.InversedLarge);
 		Handheld.StartActivityIndicator();
 		// The indicator is not stopped here.
 		yield return new WaitForSeconds(0f);
