@@ -207,13 +207,12 @@ public class ShooterHeliMove : MonoBehaviour
 		// Damage is done by this raycast, not by the bullet. The bullet is only visual and is
 		// destroyed after 0.5 s.
 		CheckHit ();
-		GameObject bulletClone;
-		bulletClone = Instantiate(bullet, bulletPosition.transform.position, bulletPosition.transform.rotation) as GameObject;
+		GameObject bulletClone = Instantiate(bullet, bulletPosition.transform.position, bulletPosition.transform.rotation);
 		// Looks up the target by name on every shot; the scene must contain an "EnemeyFireTarget"
 		// object, or this throws.
 		Vector3 direction = GameObject.Find("EnemeyFireTarget").transform.position - bulletClone.transform.position; 
 				bulletClone.GetComponent<Rigidbody> ().AddForce (direction * bulletSpeed);
-		Destroy (bulletClone.gameObject, 0.5f); 
+		Destroy (bulletClone, 0.5f); 
 
 	}
 
@@ -249,7 +248,7 @@ public class ShooterHeliMove : MonoBehaviour
 						Vector3 posDir = hit.point - transform.position;
 						Vector3 reflectDir = Vector3.Reflect (posDir, hit.normal);
 			
-						Debug.DrawLine (player.transform.position, hit.point, Color.red);
+						Debug.DrawLine (player.position, hit.point, Color.red);
 						Debug.DrawRay (hit.point, reflectDir, Color.green);
 				}
 		}

@@ -45,12 +45,12 @@ namespace UnityEngine
 			return base.GetHashCode ();
 		}
 
-		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation)
+		public static T Instantiate<T> (T original, Vector3 position, Quaternion rotation) where T : Object
 		{
-			GameObject clone = ((GameObject)original).Clone (null);
+			GameObject clone = (original as GameObject).Clone (null);
 			clone.transform.position = position;
 			clone.transform.rotation = rotation;
-			return clone;
+			return clone as T;
 		}
 
 		/// <summary>Destroys the object t seconds of game time from now, at the end of that frame.</summary>
