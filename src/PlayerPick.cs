@@ -7,7 +7,7 @@ public class PlayerPick : MonoBehaviour {
 
 	bool inTrigger;
 
-	Transform object1;
+	Transform trigger;
 
 	public EnemyPatrol FirstFloorEnemy1;
 	public EnemyPatrol FirstFloorEnemy2;
@@ -28,7 +28,7 @@ public class PlayerPick : MonoBehaviour {
 		// Only the last collider entered is kept. Leaving any trigger clears inTrigger, even while
 		// the player is still inside another one.
 		inTrigger = true;
-		object1 = other.transform;
+		trigger = other.transform;
 
 
 	}
@@ -41,7 +41,7 @@ public class PlayerPick : MonoBehaviour {
 		if (inTrigger) {
 
 
-			switch(object1.tag)
+			switch(trigger.tag)
 			{
 
 			case "ProhibtedArea":

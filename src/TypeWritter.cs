@@ -5,7 +5,7 @@ using UnityEngine;
 /// scene 2.
 /// </summary>
 public class TypeWritter : MonoBehaviour {
-	private string msg01;
+	private string typed;
 	private int pos;
 
 	public float currentTime;
@@ -44,13 +44,13 @@ public class TypeWritter : MonoBehaviour {
 
 		// Shows one more character every 0.08 s. Comparing with output stops pos before Substring
 		// would go past the end of the text.
-		if(Time.time >= currentTime + 0.08f && msg01 != output)
+		if(Time.time >= currentTime + 0.08f && typed != output)
 		{
 			pos ++;
 			
 			currentTime = Time.time;
 			
-			msg01 = output.Substring(0,pos);
+			typed = output.Substring(0,pos);
 			
 		}
 
@@ -72,7 +72,7 @@ public class TypeWritter : MonoBehaviour {
 		// The box's top edge uses the screen width, not the height.
 		GUI.Box (new Rect (Screen.width * 0.08f, Screen.width*0.08f, Screen.width * 0.8f, Screen.height * 0.5f),string.Empty);
 
-		GUI.Label (new Rect (Screen.width * 0.1f, Screen.height * 0.14f, Screen.width * 0.2f, Screen.height * 0.2f), msg01, guiSkin.customStyles [1]);
+		GUI.Label (new Rect (Screen.width * 0.1f, Screen.height * 0.14f, Screen.width * 0.2f, Screen.height * 0.2f), typed, guiSkin.customStyles [1]);
 
 		if (Startgame == true) {
 

@@ -4,7 +4,7 @@ using UnityEngine;
 /// Mission 3 briefing, which works like TypeWritter but types every 0.1 s and loads scene 6.
 /// </summary>
 public class TypeWritter03 : MonoBehaviour {
-	private string msg01;
+	private string typed;
 	private int pos;
 	
 	public float currentTime;
@@ -44,14 +44,14 @@ public class TypeWritter03 : MonoBehaviour {
 		
 		
 		
-				// pos grows by one per tick until msg01 equals the whole text. With the 0.1 s step
+				// pos grows by one per tick until typed equals the whole text. With the 0.1 s step
 				// the time to finish grows with the length of the text.
-				if (Time.time >= currentTime + 0.1f	&& msg01 != output) {
+				if (Time.time >= currentTime + 0.1f	&& typed != output) {
 						pos ++;
 			
 						currentTime = Time.time;
 			
-						msg01 = output.Substring (0, pos);
+						typed = output.Substring (0, pos);
 			
 				}
 		
@@ -72,7 +72,7 @@ public class TypeWritter03 : MonoBehaviour {
 		
 		GUI.Box (new Rect (Screen.width * 0.08f, Screen.width*0.08f, Screen.width * 0.8f, Screen.height * 0.5f),string.Empty);
 
-		GUI.Label (new Rect (Screen.width * 0.1f, Screen.height * 0.14f, Screen.width * 0.2f, Screen.height * 0.2f), msg01, guiSkin.customStyles [1]);
+		GUI.Label (new Rect (Screen.width * 0.1f, Screen.height * 0.14f, Screen.width * 0.2f, Screen.height * 0.2f), typed, guiSkin.customStyles [1]);
 
 				if (Startgame == true) {
 						
