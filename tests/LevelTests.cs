@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 10 to 15: each mission's level controller, patrols and helicopters.</summary>
+/// <summary>Each mission's level controller, patrols and helicopters.</summary>
 public class LevelTests : Play
 {
 	static bool Active (string name)

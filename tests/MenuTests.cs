@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 5: the main menu, its settings and links, level selection and the briefings.</summary>
+/// <summary>The main menu, its settings and links, level selection and the briefings.</summary>
 public class MenuTests : Play
 {
 	const string ExitDialog = "Do You Want To Exit ?";

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 6 to 9: what GameManagerzz draws and does in every mission.</summary>
+/// <summary>What GameManagerzz draws and does in every mission.</summary>
 public class MissionTests : Play
 {
 	static void ClearMission1 ()
